@@ -1,0 +1,66 @@
+using System;
+using System.Globalization;
+using System.Threading.Tasks;
+using Qualelio.Client.BimLib.User.Entities;
+
+namespace Qualelio.Client.BimLib.User.Services.Impl
+{
+	/// <summary>
+	/// Thin wrapper over the web service for component listing, counting, search and download
+	/// addresses.
+	/// </summary>
+	internal class ElementService : IElementService
+	{
+		private readonly IWebService _webService;
+
+		public ElementService(IWebService webService)
+		{
+			_webService = webService;
+		}
+
+		#region IElementService Members
+
+		public async Task<ElementModel[]> GetElementList()
+		{
+			return await _webService.GetResponce<ElementModel[]>("element");
+		}
+
+		public async Task<int> GetElementCount()
+		{
+			return await _webService.GetResponce<int>("element/count");
+		}
+
+		public async Task<int> GetElementCount(ElementSearchRequest searchRequest)
+		{
+			// The search count uses the same request body as Search, so the totals match the
+			// filters used.
+			return await _webService.GetResponce<int>("ElementSearch/count", searchRequest);
+		}
+
+		public async Task<ElementViewConfig> GetElementViewConfig()
+		{
+			return await _webService.GetResponce<ElementViewConfig>("elementview");
+		}
+
+		public async Task<ElementModel[]> Search(ElementSearchRequest searchRequest)
+		{
+			return await _webService.GetResponce<ElementModel[]>("ElementSearch", searchRequest);
+		}
+
+		public string GetFileAddressByFileId(Guid fileId, string fileName)
+		{
+			var mask = _webService.GetMethodAddress("download/{0}/{1}");
+			// InvariantCulture keeps the Guid format the same under any UI culture. The file name
+			// is inserted unescaped.
+			return string.Format(CultureInfo.InvariantCulture, mask, fileId, fileName);
+		}
+
+		public string GetFileAddressByElementId(Guid elementId, string fileName)
+		{
+			var mask = _webService.GetMethodAddress("download/element/{0}/{1}");
+			return string.Format(CultureInfo.InvariantCulture, mask, elementId, fileName);
+		}
+
+		#endregion
+	}
+}

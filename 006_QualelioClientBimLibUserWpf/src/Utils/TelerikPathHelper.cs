@@ -1,0 +1,18 @@
+using System.IO;
+using Qualelio.Client.BimLib.Common.Utils;
+
+namespace Qualelio.Client.BimLib.User.Wpf.Utils
+{
+    public class TelerikPathHelper
+    {
+        /// <summary>
+        /// Reads the install location from the registry and returns its Tools\Telerik subfolder.
+        /// </summary>
+        public static string Get()
+        {
+            // If the value is missing, the location is null and Path.Combine throws.
+            var location = RegistryHelper.GetValueFromRegistry(@"SOFTWARE\Qualelio Software\BimLib\User", "location");
+            return Path.Combine(location, @"Tools\Telerik");
+        }
+    }
+}
