@@ -32,9 +32,9 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			var filePath = Path.IsPathRooted(fileName)
 				? fileName
 				: _pathLocalStorageService.GetStorageFilePath(fileName, elementId.ToString());
-			// Both branches pass this check, so a rooted name outside storage, or a "..", is
-			// rejected here.
-			if (!IsInStorage(filePath))
+			// A rooted name is the caller's own choice (a save dialog); a name built under storage
+			// is checked, so a ".." that leaves storage is rejected here.
+			if (!Path.IsPathRooted(fileName) && !IsInStorage(filePath))
 			{
 				throw new ArgumentException("The file path is outside the storage folder.", nameof(fileName));
 			}

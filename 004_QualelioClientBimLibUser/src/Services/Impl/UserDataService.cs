@@ -11,7 +11,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 	{
 		#region IUserDataService Members
 
-		public bool IsAuthorized { get; private set; } = true;
+		public bool IsAuthorized { get; private set; }
 		public string AccessToken { get; private set; }
 		public string RefreshToken { get; private set; }
 		public string UserName { get; private set; }
