@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Autodesk.Revit.DB;
 using Qualelio.Client.Revit.Common.Entities;
+using FamilyParameter = Qualelio.Client.Revit.Common.Entities.FamilyParameter;
 
 namespace Qualelio.Client.Revit.Common.Services.Impl
 {
@@ -491,10 +493,10 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         {
             try
             {
-                // The dot is swapped for a comma and parsed with the current culture, for example
-                // "12.5" becomes "12,5". Text that does not parse, such as a value with units, is
-                // returned as the formatted string instead.
-                return Convert.ToDouble(fType.AsValueString(fParam).Replace('.', ','));
+                // A comma is taken as the decimal point and the text is parsed in the invariant
+                // culture, so "12.5" and "12,5" both give 12.5 under any culture. Text that does
+                // not parse, such as a value with units, is returned as the formatted string instead.
+                return Convert.ToDouble(fType.AsValueString(fParam).Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -532,7 +534,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         {
             try
             {
-                return Convert.ToDouble(fParam.AsValueString().Replace('.', ','));
+                return Convert.ToDouble(fParam.AsValueString().Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
