@@ -13,6 +13,7 @@ namespace Qualelio.Client.BimLib.Tests
     {
         // The strong names of 003 PluginConstants.Assembly.
         public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f8b2b26de1571ee6";
+        public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f26d31e1436e2539";
         public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=07c9be21c84930e7";
         public const string User = "Qualelio.Client.BimLib.User, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=819b5c1fa0ed37db";
 
@@ -21,6 +22,7 @@ namespace Qualelio.Client.BimLib.Tests
             var builder = new ContainerBuilder();
             AssemblyTypeRegHelper.Init(builder, Common);
             AssemblyTypeRegHelper.Init(builder, CommonAutofac);
+            AssemblyTypeRegHelper.Init(builder, CommonTelerik);
             AssemblyTypeRegHelper.Init(builder, User);
             var container = builder.Build();
             SetHome(container, home);

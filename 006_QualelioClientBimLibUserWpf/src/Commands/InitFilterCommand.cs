@@ -49,7 +49,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
         {
             try
             {
-                FilterConfig filterConfig = await _filterService.GetConfig();
+                FilterViewConfig filterConfig = await _filterService.GetConfig();
 
                 foreach (FilterFieldView filter in filterConfig.Filters)
                 {
@@ -58,9 +58,9 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
                     IFilterViewModel filterViewModel = null;
                     switch (filter.Type)
                     {
-                        case FilterTypeName.SingleSelect: filterViewModel = _filterViewModelService.CreateSingleSelectFilter(filter); break;
-                        case FilterTypeName.MultipleSelect: filterViewModel = _filterViewModelService.CreateMultipleSelectFilter(filter); break;                        
-                        case FilterTypeName.Range: filterViewModel = _filterViewModelService.CreateRangeFilter(filter); break;
+                        case Constants.ViewModel.Filter.Type.SingleSelectList: filterViewModel = _filterViewModelService.CreateSingleSelectFilter(filter); break;
+                        case Constants.ViewModel.Filter.Type.MultipleSelectList: filterViewModel = _filterViewModelService.CreateMultipleSelectFilter(filter); break;                        
+                        case Constants.ViewModel.Filter.Type.Range: filterViewModel = _filterViewModelService.CreateRangeFilter(filter); break;
                         default: break;
                     }
 

@@ -20,13 +20,13 @@ namespace Qualelio.Client.BimLib.User.Wpf.TemplateSelectors
             if (item is IFilterViewModel fvm)
                 switch (fvm.Type)
                 {
-                    case FilterTypes.SingleSelectFilter:
+                    case Constants.ViewModel.Filter.Type.SingleSelectList:
                         return SingleSelectFilter;
-                    case FilterTypes.MultipleSelectFilter:
+                    case Constants.ViewModel.Filter.Type.MultipleSelectList:
                         return MultipleSelectFilter;
-                    case FilterTypes.Classifier:
+                    case Constants.ViewModel.Filter.Type.Classifier:
                         return ClassifierFilter;
-                    case FilterTypes.RangeFilter:
+                    case Constants.ViewModel.Filter.Type.Range:
                         return RangeFilter;
                 }
 

@@ -49,7 +49,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Utils
         /// Descending order puts checked items first. OrderByDescending is stable, so ties keep
         /// their original order. The list is materialized so the view sees a fixed snapshot.
         /// </summary>
-        public static IEnumerable<TreeNodeViewModel<T>> GetSortedList<T>(IEnumerable<TreeNodeViewModel<T>> list)
+        public static IEnumerable<TreeNodeViewModel<T>> GetSortedList<T>(this IEnumerable<TreeNodeViewModel<T>> list)
         {
             return list
                 .OrderByDescending(i => i, new TreeNodeViewModelComparer<T>())
@@ -59,7 +59,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Utils
         /// <summary>
         /// Wraps the given list in its default collection view and binds it as the node's children.
         /// </summary>
-        public static void SetCollectionView<T>(TreeNodeViewModel<T> node, IEnumerable childList)
+        public static void SetCollectionView<T>(this TreeNodeViewModel<T> node, IEnumerable childList)
         {
             var collectionView = CollectionViewSource.GetDefaultView(childList);
             node.ChildListView = collectionView;

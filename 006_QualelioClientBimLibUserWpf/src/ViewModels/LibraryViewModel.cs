@@ -101,6 +101,8 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         public ProcessFilterCommand ProcessFilterCommand { get; set; }
         
         public ShowOptionFormCommand ShowOptionFormCommand { get; set; }
+
+        public ShowLoginFormCommand ShowLoginFormCommand { get; set; }
         
         #endregion
     }

@@ -6,7 +6,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
     /// Numeric range filter. Min and Max bound the slider, From and To hold the user's choice, and
     /// null means unset.
     /// </summary>
-    public class RangeFilterViewModel : BaseViewModel, IRangeFilterViewModel
+    public class RangeFilterViewModel : BaseViewModel, IRangeFilterViewModel, IFilterViewModel
     {
         #region Fields
 
@@ -62,7 +62,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         /// <summary>
         /// Fixed, so the range template is always the one chosen.
         /// </summary>
-        public int Type => FilterTypes.RangeFilter;
+        public int Type => Constants.ViewModel.Filter.Type.Range;
 
         #endregion Properties
     }

@@ -38,14 +38,14 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
             // Null when the model has no file of type Preview.
             vm.PreviewFileName = model.FileList.FirstOrDefault(f => f.Type == ElementFileType.Preview)?.Name;
 
-            var attributeSectionConfig = config.Sections.FirstOrDefault(s => s.Location == ElementViewSectionConfigLocation.RightPane);
+            var attributeSectionConfig = config.Sections.FirstOrDefault(s => s.Location == ElementViewSectionConfigLocation.Detail);
             if (attributeSectionConfig != null)
             {
                 vm.MainAttributeSection = CreatePropertySection(model.AttrList, attributeSectionConfig);
             }
-            foreach (var sectionConfig in config.Sections.Where(s => s.Location == ElementViewSectionConfigLocation.Tab))
+            foreach (var sectionConfig in config.Sections.Where(s => s.Location == ElementViewSectionConfigLocation.TabList))
             {
-                if (sectionConfig.Type == ElementViewSectionConfigType.Property)
+                if (sectionConfig.Type == ElementViewSectionConfigType.Text)
                 {
                     var propertySection = CreatePropertySection(model.AttrList, sectionConfig);
                     // Property tabs with no matching attributes are dropped, so the tab list never
@@ -75,7 +75,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         /// </summary>
         private static string CreateElementTitle(IEnumerable<ElementAttr> attrModelList, ElementViewConfig config)
         {
-            var titleSectionConfig = config.Sections.FirstOrDefault(s => s.Location == ElementViewSectionConfigLocation.Title);
+            var titleSectionConfig = config.Sections.FirstOrDefault(s => s.Location == ElementViewSectionConfigLocation.Name);
             if (titleSectionConfig != null)
             {
                 // Matches on attribute Name here, while property sections match on Id.
@@ -108,13 +108,11 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         private void InitFileList(ViewModels.ElementViewModel elementViewModel, IEnumerable<ElementFileModel> fileModelList)
         {
             var fileListVm = new ViewModels.FileListViewModel();
-            // Only Input and Additional files are listed; Preview files feed PreviewFileName
+            // Only Main and Reference files are listed; Preview files feed PreviewFileName
             // instead.
-            foreach (var file in fileModelList.Where(f => new[] { ElementFileType.Input, ElementFileType.Additional }.Contains(f.Type)))
+            foreach (var file in fileModelList.Where(f => new[] { ElementFileType.Main, ElementFileType.Reference }.Contains(f.Type)))
             {
-                // The file's own Id is passed as the elementId argument, so ElementId on each file
-                // view model equals that file's Id.
-                var vm = CreateFileViewModel(file, file.Id);
+                var vm = CreateFileViewModel(file, elementViewModel.Id);
                 fileListVm.FileList.Add(vm);
             }
             elementViewModel.PropertyTabList.Add(fileListVm);

@@ -1,0 +1,25 @@
+using System.Windows;
+using Qualelio.Client.BimLib.User.Wpf.ViewModels;
+
+namespace Qualelio.Client.BimLib.User.Wpf.Views
+{
+    /// <summary>
+    /// The library window; its view model is LibraryViewModel.
+    /// </summary>
+    public partial class LibraryFormView
+    {
+        public LibraryFormView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Loads the filters and the components once the window is shown.
+        /// </summary>
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            var viewModel = (LibraryViewModel)DataContext;
+            viewModel.InitDataCommand.Execute(viewModel);
+        }
+    }
+}
