@@ -70,7 +70,7 @@ namespace Qualelio.Client.BimLib.Revit.User.Commands
                 throw new ElementNotFamilyException();
             }
 
-            // Takes the first Resource-type file as the family; null is returned when there is
+            // Takes the first Main-type file as the family; null is returned when there is
             // none.
             string familyFilePath = await DownloadFamilyFile(element);
 
@@ -94,9 +94,9 @@ namespace Qualelio.Client.BimLib.Revit.User.Commands
         {
             foreach (var file in element.FileList)
             {
-                if (file.Type == ElementFileType.Resource)
+                if (file.Type == ElementFileType.Main)
                 {
-                    // Only the first Resource file is downloaded; any later ones are ignored.
+                    // Only the first Main file is downloaded; any later ones are ignored.
                     return await DownloadFile(element, file, file.Name);
                 }
             }
