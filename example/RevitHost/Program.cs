@@ -35,6 +35,7 @@ namespace RevitHost
 
             var document = new Document(args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(Path.GetTempPath(), "Project.rvt"));
             var application = new UIApplication { ActiveUIDocument = new UIDocument(document) };
+            controlledApplication.ActivateView(document);
 
             var buttonAssembly = Assembly.LoadFrom(button.AssemblyName);
             var availability = (IExternalCommandAvailability)buttonAssembly.CreateInstance(button.AvailabilityClassName);

@@ -34,8 +34,7 @@ namespace Qualelio.Client.BimLib.Tests
 
         private T Resolve<T>()
         {
-            AppContainer.SetHome(_container, _fixture.Home);
-            return _container.Resolve<T>();
+            return _fixture.Resolve<T>(_container);
         }
 
         [Fact]

@@ -43,6 +43,15 @@ namespace Qualelio.Client.BimLib.Tests
             _server.Dispose();
         }
 
+        /// <summary>
+        /// Resolves a service on the calling thread, with the install location in its thread cache.
+        /// </summary>
+        public T Resolve<T>(IContainer container)
+        {
+            AppContainer.SetHome(container, Home);
+            return container.Resolve<T>();
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

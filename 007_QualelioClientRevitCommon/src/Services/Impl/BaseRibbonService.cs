@@ -70,13 +70,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             {
                 bitmap.Save(stream, ImageFormat.Png);
                 stream.Position = 0;
-                var image = new BitmapImage();
-                image.BeginInit();
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.StreamSource = stream;
-                image.EndInit();
-                image.Freeze();
-                return image;
+                return BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
             }
         }
     }
