@@ -25,7 +25,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
 
 
         /// <summary>
-        /// Builds an element card from one model and its view config. Only the first right-pane
+        /// Builds an element card from one model and its view config. Only the first Detail
         /// section becomes the main attribute section; tab sections are added in config order.
         /// </summary>
         public ViewModels.ElementViewModel CreateElementViewModel(ElementModel model, ElementViewConfig config)
@@ -70,8 +70,8 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
 
 
         /// <summary>
-        /// Uses only the first field of the first Title section. Returns an empty string when there
-        /// is no Title section or no attribute has that name.
+        /// Uses only the first field of the first Name section. Returns an empty string when there
+        /// is no Name section or no attribute has that name.
         /// </summary>
         private static string CreateElementTitle(IEnumerable<ElementAttr> attrModelList, ElementViewConfig config)
         {
