@@ -89,11 +89,10 @@ namespace Autodesk.Revit.UI
         }
 
         /// <summary>
-        /// The host's part: runs the handlers raised so far, in order, and gives how many ran.
+        /// The host's part: runs the handlers raised so far, in order.
         /// </summary>
-        public static int RunRaised(UIApplication application)
+        public static void RunRaised(UIApplication application)
         {
-            var count = 0;
             while (true)
             {
                 IExternalEventHandler handler;
@@ -101,14 +100,13 @@ namespace Autodesk.Revit.UI
                 {
                     if (Raised.Count == 0)
                     {
-                        return count;
+                        return;
                     }
 
                     handler = Raised.Dequeue();
                 }
 
                 handler.Execute(application);
-                count++;
             }
         }
     }
