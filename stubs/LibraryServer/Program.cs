@@ -44,6 +44,7 @@ namespace LibraryServer
     public class LibraryServer : IDisposable
     {
         private const int Success = 1;
+        private const int PreviewFileType = 3;
 
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _dataFolder;
@@ -180,22 +181,6 @@ namespace LibraryServer
         /// </summary>
         private void Download(HttpListenerContext context, string[] segments)
         {
-            if ((bool)Read("login.json")["IsEnabled"])
-            {
-                var token = context.Request.Headers["Authorization"];
-                bool known;
-                lock (_accessTokens)
-                {
-                    known = token != null && _accessTokens.Contains(token);
-                }
-
-                if (!known)
-                {
-                    Reply(context, 401, null);
-                    return;
-                }
-            }
-
             var byElement = segments.Length == 4 && string.Equals(segments[1], "element", StringComparison.OrdinalIgnoreCase);
             if ((segments.Length != 3 && !byElement) || !Guid.TryParse(segments[segments.Length - 2], out var id))
             {
@@ -211,6 +196,25 @@ namespace LibraryServer
             {
                 Reply(context, 404, null);
                 return;
+            }
+
+            // A component's preview is served to anyone, as the client fetches it without signing in;
+            // every other file needs a signed-in user's token while login is enabled.
+            var isPreview = element["FileList"].Any(f => (string)f["Name"] == fileName && (int)f["Type"] == PreviewFileType);
+            if (!isPreview && (bool)Read("login.json")["IsEnabled"])
+            {
+                var token = context.Request.Headers["Authorization"];
+                bool known;
+                lock (_accessTokens)
+                {
+                    known = token != null && _accessTokens.Contains(token);
+                }
+
+                if (!known)
+                {
+                    Reply(context, 401, null);
+                    return;
+                }
             }
 
             Reply(context, 200, File.ReadAllBytes(path));

@@ -45,7 +45,6 @@ namespace Qualelio.Client.BimLib.Tests
         [Fact]
         public async Task DownloadsIntoTheComponentFolder()
         {
-            await SignIn();
             var address = Resolve<IElementService>().GetFileAddressByElementId(Door900, "Door900.png");
 
             var path = await Resolve<ILocalStorageService>().DownloadFile(address, "Preview.jpg", Door900);

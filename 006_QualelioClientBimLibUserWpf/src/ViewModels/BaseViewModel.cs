@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Windows.Input;
 
 namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
 {
@@ -22,9 +23,14 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
             OnPropertyChanged(propertyName);
         }
 
+        /// <summary>
+        /// Also has WPF query the commands again: their CanExecute reads view model state that an
+        /// awaited load changes without any input.
+        /// </summary>
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            CommandManager.InvalidateRequerySuggested();
         }
     }
 }

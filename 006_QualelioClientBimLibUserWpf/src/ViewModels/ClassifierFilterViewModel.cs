@@ -7,7 +7,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
     public class ClassifierFilterViewModel : BaseViewModel, IFilterViewModel
     {
         private string _label;
-        private string _searchString;
+        private string _searchString = string.Empty;
         private TreeNodeViewModel<FilterItemViewModel> _tree;
 
         public ClassifierFilterViewModel()

@@ -16,7 +16,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         private Guid _id;
         private string _label;
         private int _type;
-        private string _searchString;
+        private string _searchString = string.Empty;
         private bool _isInstantSearch;
         private TreeNodeViewModel<FilterItemViewModel> _itemListHolder;
 

@@ -10,7 +10,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
     {
         private T _node;
         private bool _isExpanded;
-        private bool? _isChecked;
+        private bool? _isChecked = false;
         private TreeNodeViewModel<T> _parent;
         private ICollectionView _childListView;
 

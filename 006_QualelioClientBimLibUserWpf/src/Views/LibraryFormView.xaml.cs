@@ -21,5 +21,13 @@ namespace Qualelio.Client.BimLib.User.Wpf.Views
             var viewModel = (LibraryViewModel)DataContext;
             viewModel.InitDataCommand.Execute(viewModel);
         }
+
+        /// <summary>
+        /// Takes back the choice of a single-choice filter (the button's DataContext).
+        /// </summary>
+        private void OnClearSingleSelectFilter(object sender, RoutedEventArgs e)
+        {
+            ((SingleSelectFilterViewModel)((FrameworkElement)sender).DataContext).SelectedItem = null;
+        }
     }
 }
