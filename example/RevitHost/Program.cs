@@ -1,12 +1,14 @@
 // Example: one short program that does Revit's part for the add-in, on the Revit API stand-in.
-// It starts the add-in, opens a project document, presses the ribbon button, keeps the WPF
-// dispatcher running while the library window is open, runs the external events that the window
-// raises when idle, and at the end lists the families loaded into the document. Windows only.
+// It starts the add-in through its manifest, opens a project document, presses the ribbon button,
+// keeps the WPF dispatcher running while the library window is open, runs the external events that
+// the window raises when idle, and at the end lists the families loaded into the document. Windows
+// only.
 using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Threading;
+using System.Xml.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Qualelio.Client.BimLib.Revit.User;
@@ -18,17 +20,21 @@ namespace RevitHost
         [STAThread]
         public static int Main(string[] args)
         {
-            // The built assemblies are not signed with the keys that the add-in's strong names
-            // give, so they are found by their simple names in this folder.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-            {
-                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
-            };
+            // As Revit does: the manifest names the add-in's assembly (relative to the manifest's
+            // folder) and its IExternalApplication class.
+            var manifest = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Qualelio.Client.BimLib.Revit.User.addin");
+            var addIn = XDocument.Load(manifest).Root.Element("AddIn");
+            var plugInAssembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(manifest), (string)addIn.Element("Assembly")));
+            var plugIn = (IExternalApplication)plugInAssembly.CreateInstance((string)addIn.Element("FullClassName"));
 
             var controlledApplication = new UIControlledApplication();
-            var plugIn = new PlugIn();
-            Console.WriteLine("OnStartup: {0}", plugIn.OnStartup(controlledApplication));
+            var startup = plugIn.OnStartup(controlledApplication);
+            Console.WriteLine("OnStartup: {0}", startup);
+            if (startup != Result.Succeeded)
+            {
+                return 1;
+            }
+
             var panel = controlledApplication.RibbonPanels.Single();
             var button = panel.Items.Single();
             Console.WriteLine("Tab '{0}', panel '{1}', button '{2}' ({3})", panel.TabName, panel.Name, button.Text, button.ClassName);

@@ -12,10 +12,10 @@ namespace Qualelio.Client.BimLib.Tests
     internal static class AppContainer
     {
         // The strong names of 003 PluginConstants.Assembly.
-        public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f8b2b26de1571ee6";
-        public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f26d31e1436e2539";
-        public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=07c9be21c84930e7";
-        public const string User = "Qualelio.Client.BimLib.User, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=819b5c1fa0ed37db";
+        public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string User = "Qualelio.Client.BimLib.User, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
 
         public static IContainer Build(string home)
         {

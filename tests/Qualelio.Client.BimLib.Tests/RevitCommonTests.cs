@@ -102,7 +102,7 @@ namespace Qualelio.Client.BimLib.Tests
             File.WriteAllLines(catalog, new[]
             {
                 ",Width##LENGTH##MILLIMETERS,Finish##OTHER##,Height##LENGTH##MILLIMETERS",
-                "\"900 x 2100\",900,\"Oak, oiled\",2100",
+                "\"900 x 2100\",900,\"Oak, \"\"oiled\"\"\",2100",
                 "900 x 2400,900"
             });
 
@@ -110,7 +110,7 @@ namespace Qualelio.Client.BimLib.Tests
 
             Assert.Equal("Doors", family.Category);
             Assert.Equal(new[] { "900 x 2100", "900 x 2400" }, family.TypeList.Select(t => t.Name));
-            Assert.Equal(new object[] { "900", "Oak, oiled" }, family.TypeList[0].ParameterList.Select(p => p.Value));
+            Assert.Equal(new object[] { "900", "Oak, \"oiled\"" }, family.TypeList[0].ParameterList.Select(p => p.Value));
             Assert.Equal("Width", family.TypeList[1].ParameterList.Single().Name);
 
             File.WriteAllLines(catalog, new[] { ",Width", "A,1" });

@@ -54,9 +54,12 @@ namespace Qualelio.Client.BimLib.Tests
         {
             var resources = new ResourceManager("Qualelio.Client.BimLib.Revit.User.Properties.Resources", typeof(PlugIn).Assembly);
 
-            var image = (Bitmap)resources.GetObject("pluginUser");
+            var bytes = (byte[])resources.GetObject("pluginUser");
 
-            Assert.Equal(32, image.Width);
+            using (var image = new Bitmap(new MemoryStream(bytes)))
+            {
+                Assert.Equal(32, image.Width);
+            }
         }
     }
 }

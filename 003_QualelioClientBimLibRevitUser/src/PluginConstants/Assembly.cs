@@ -10,10 +10,10 @@ namespace Qualelio.Client.BimLib.Revit.User.PluginConstants
         /// Only a simple name, with no version or key token.
         /// </summary>
         public const string RevitCommon = "Qualelio.Client.Revit.Common";
-        public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f26d31e1436e2539";
-        public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=07c9be21c84930e7";
-        public const string User = "Qualelio.Client.BimLib.User, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=819b5c1fa0ed37db";
-        public const string UserWpf = "Qualelio.Client.BimLib.User.Wpf, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=e52bc592816d9daa";
-        public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=f8b2b26de1571ee6";
+        public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string User = "Qualelio.Client.BimLib.User, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string UserWpf = "Qualelio.Client.BimLib.User.Wpf, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
+        public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
     }
 }

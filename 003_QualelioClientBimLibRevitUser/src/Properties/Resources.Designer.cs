@@ -48,12 +48,12 @@ namespace Qualelio.Client.BimLib.Revit.User.Properties {
         }
         
         /// <summary>
-        ///   Поиск локализованного ресурса типа System.Drawing.Bitmap.
+        ///   Поиск локализованного ресурса типа System.Byte[].
         /// </summary>
-        internal static System.Drawing.Bitmap pluginUser {
+        internal static byte[] pluginUser {
             get {
                 object obj = ResourceManager.GetObject("pluginUser", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((byte[])(obj));
             }
         }
     }

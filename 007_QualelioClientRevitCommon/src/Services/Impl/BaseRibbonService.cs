@@ -1,5 +1,3 @@
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -58,18 +56,20 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             return parts[0] + string.Concat(parts.Skip(1).Select(p => p.Length == 0 ? p : char.ToUpperInvariant(p[0]) + p.Substring(1)));
         }
 
+        /// <summary>
+        /// The image resource holds the file's bytes (a png), which the default resource reader
+        /// reads.
+        /// </summary>
         private ImageSource GetImage(string name)
         {
-            var bitmap = ResourceManager.GetObject(name) as Bitmap;
-            if (bitmap == null)
+            var bytes = ResourceManager.GetObject(name) as byte[];
+            if (bytes == null)
             {
                 return null;
             }
 
-            using (var stream = new MemoryStream())
+            using (var stream = new MemoryStream(bytes))
             {
-                bitmap.Save(stream, ImageFormat.Png);
-                stream.Position = 0;
                 return BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
             }
         }

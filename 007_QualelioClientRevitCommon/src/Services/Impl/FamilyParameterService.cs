@@ -23,7 +23,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         private const char Separator = ',';
         private const string NameSeparator = "##";
         private const char ValueEnvelopeChar = '"';
-        private const string ValueQuote = "\"";
+        private const string ValueQuote = "\"\"";
 
         /// <summary>
         /// The document must be a family document, because OwnerFamily and FamilyManager are read.
