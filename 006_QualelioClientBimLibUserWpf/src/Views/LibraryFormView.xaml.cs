@@ -1,4 +1,6 @@
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
 using Qualelio.Client.BimLib.User.Wpf.ViewModels;
 
 namespace Qualelio.Client.BimLib.User.Wpf.Views
@@ -28,6 +30,14 @@ namespace Qualelio.Client.BimLib.User.Wpf.Views
         private void OnClearSingleSelectFilter(object sender, RoutedEventArgs e)
         {
             ((SingleSelectFilterViewModel)((FrameworkElement)sender).DataContext).SelectedItem = null;
+        }
+
+        /// <summary>
+        /// Writes the focused text box to its source before the search command runs (Enter doesn't move the focus).
+        /// </summary>
+        private void OnSearchClick(object sender, RoutedEventArgs e)
+        {
+            (Keyboard.FocusedElement as TextBox)?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
         }
     }
 }
