@@ -89,7 +89,9 @@ namespace LibraryServer
         {
             try
             {
-                var path = context.Request.Url.AbsolutePath;
+                // The raw path, still escaped: Mono's Request.Url unescapes it first, so a "#" or "?"
+                // in a file name would cut it.
+                var path = context.Request.RawUrl.Split('?')[0];
                 if (!path.StartsWith("/api/", StringComparison.OrdinalIgnoreCase))
                 {
                     Reply(context, 404, null);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Autofac;
@@ -103,6 +104,18 @@ namespace Qualelio.Client.BimLib.Tests
             var children = await Resolve<IClassifierFilterService>().GetItemChildList(Architecture);
             Assert.Equal(new[] { "Doors", "Windows" }, children.Select(c => c.Node.Value));
             Assert.Null(await Resolve<IClassifierFilterService>().GetItemChildList(children[0].Node.Id));
+
+            var classifierFile = Path.Combine(_fixture.DataFolder, "classifier.json");
+            var tree = File.ReadAllText(classifierFile);
+            File.WriteAllText(classifierFile, "null");
+            try
+            {
+                Assert.Null(await Resolve<IClassifierFilterService>().GetItemChildList(Architecture));
+            }
+            finally
+            {
+                File.WriteAllText(classifierFile, tree);
+            }
         }
     }
 }

@@ -36,6 +36,9 @@ namespace Qualelio.Client.BimLib.Tests
                 service.SetServerAddress("https://Server/api/");
                 Assert.Equal("https://server/api/", container.Resolve<IWebService>().GetServerAddress());
                 Assert.Equal("https://server", service.GetServerAddress());
+                service.SetServerAddress("apihost:8080");
+                Assert.Equal("http://apihost:8080/api/", container.Resolve<IWebService>().GetServerAddress());
+                Assert.Equal("http://apihost:8080", service.GetServerAddress());
                 Assert.Throws<ArgumentNullException>(() => service.SetServerAddress(null));
             }
         }

@@ -31,7 +31,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			var classifier = await GetClassifierData();
 			// Only the root's direct children are searched, so an id deeper in the tree gives
 			// null.
-			var currentItem = classifier.ChildList.FirstOrDefault(i => i.Node.Id == id);
+			var currentItem = classifier?.ChildList.FirstOrDefault(i => i.Node.Id == id);
 			// Null means either no matching child or a missing tree; an empty list means the child
 			// was found with no children.
 			return currentItem == null ? null : currentItem.ChildList;
@@ -40,8 +40,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		#endregion
 
 		/// <summary>
-		/// If the call fails or the status is not Success this returns null, and GetItemChildList
-		/// then throws on ChildList.
+		/// If the status is not Success this returns null, and GetItemChildList then gives null.
 		/// </summary>
 		private async Task<TreeNode<ElementAttr>> GetClassifierData()
 		{

@@ -51,14 +51,14 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		{
 			var mask = _webService.GetMethodAddress("download/{0}/{1}");
 			// InvariantCulture keeps the Guid format the same under any UI culture. The file name
-			// is inserted unescaped.
-			return string.Format(CultureInfo.InvariantCulture, mask, fileId, fileName);
+			// is escaped, so a "#", "?" or "%" in it stays part of the name.
+			return string.Format(CultureInfo.InvariantCulture, mask, fileId, Uri.EscapeDataString(fileName));
 		}
 
 		public string GetFileAddressByElementId(Guid elementId, string fileName)
 		{
 			var mask = _webService.GetMethodAddress("download/element/{0}/{1}");
-			return string.Format(CultureInfo.InvariantCulture, mask, elementId, fileName);
+			return string.Format(CultureInfo.InvariantCulture, mask, elementId, Uri.EscapeDataString(fileName));
 		}
 
 		#endregion

@@ -33,7 +33,10 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		private string GetWebServiceUrl()
 		{
 			var address = _webService.GetServerAddress();
-			var prefixPosition = address.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, StringComparison.OrdinalIgnoreCase);
+			// The suffix is looked for after the scheme, so a host name that begins with "api" is
+			// kept whole.
+			var hostPosition = address.IndexOf("://", StringComparison.Ordinal);
+			var prefixPosition = address.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, hostPosition < 0 ? 0 : hostPosition + 3, StringComparison.OrdinalIgnoreCase);
 			// Using > 0 means a suffix at position 0 is not stripped.
 			if (prefixPosition > 0)
 			{
@@ -46,10 +49,10 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		{
 			CheckHelper.CheckNull(url, nameof(url));
 			// The whole address is lowercased, including its path.
-			url = url.ToLower();
+			url = url.ToLowerInvariant();
 			url = UriHelper.CreateUrlByServerAddress(url);
 			url = url.TrimEnd("/".ToCharArray());
-			if (url.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, StringComparison.OrdinalIgnoreCase) < 0)
+			if (url.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, url.IndexOf("://", StringComparison.Ordinal) + 3, StringComparison.OrdinalIgnoreCase) < 0)
 			{
 				url += Constants.Service.WebService.Config.WebServicePostfix;
 			}
