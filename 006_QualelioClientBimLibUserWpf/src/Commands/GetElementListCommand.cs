@@ -1,4 +1,6 @@
+using System;
 using System.Threading.Tasks;
+using System.Windows;
 using Qualelio.Client.BimLib.User.Entities;
 using Qualelio.Client.BimLib.User.Services;
 using Qualelio.Client.BimLib.User.Wpf.Services;
@@ -42,13 +44,20 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
         public async Task Execute(LibraryViewModel viewModel)
         {
-            await GetElementList(viewModel);            
+            try
+            {
+                await GetElementList(viewModel);
+            }
+            catch (Exception ex)
+            {
+                viewModel.IsBusy = false;
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private async Task GetElementList(LibraryViewModel viewModel)
         {
-            // No try/finally here: if either service call throws, IsBusy stays true and CanExecute
-            // keeps this command disabled.
+            // If either service call throws, Execute releases IsBusy and shows the error.
             viewModel.IsBusy = true;
 
             ElementModel[] elementList = await _elementService.GetElementList();           

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Windows;
 using Qualelio.Client.BimLib.User.Services;
 using Qualelio.Client.BimLib.User.Wpf.ViewModels;
 
@@ -41,7 +43,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
         }
 
         /// <summary>
-        /// async void: exceptions from the download are not observed by Execute and surface on the
+        /// async void: a failed download is caught here and shown, so it does not reach the
         /// dispatcher.
         /// </summary>
         private async void GetPreview(ElementViewModel viewModel)
@@ -51,11 +53,18 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
             if (string.IsNullOrEmpty(viewModel.PreviewFileName))
                 return;
 
-            var previewFileAddress = _elementService.GetFileAddressByElementId(viewModel.Id, viewModel.PreviewFileName);
-            // Saved locally as "Preview.jpg" keyed by element Id, so each element keeps one
-            // preview file.
-            var previewAddress = await _localStorageService.DownloadFile(previewFileAddress, "Preview.jpg", viewModel.Id);
-            viewModel.PreviewAddress = previewAddress;
+            try
+            {
+                var previewFileAddress = _elementService.GetFileAddressByElementId(viewModel.Id, viewModel.PreviewFileName);
+                // Saved locally as "Preview.jpg" keyed by element Id, so each element keeps one
+                // preview file.
+                var previewAddress = await _localStorageService.DownloadFile(previewFileAddress, "Preview.jpg", viewModel.Id);
+                viewModel.PreviewAddress = previewAddress;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         #endregion

@@ -38,7 +38,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
             if (!CheckServerAddressOk())
                 Qualelio.Client.BimLib.Common.Wpf.Utils.ComponentHelper.ShowWindow<OptionFormView, OptionFormViewModel>();
 
-            // Exceptions from these awaits escape an async void method and are not caught here.
+            // Each of these calls catches its own errors, so none escapes this async void method.
             await _securityService.InitConfig();
             await viewModel.InitFilterCommand.Execute(viewModel);
             await viewModel.GetElementListCommand.Execute(viewModel);

@@ -1,3 +1,5 @@
+using System;
+using System.Windows;
 using Qualelio.Client.BimLib.User.Services;
 using Qualelio.Client.BimLib.User.Wpf.Services;
 using Qualelio.Client.BimLib.Common.Wpf.Utils;
@@ -63,6 +65,10 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
                 ShellOpenHelper.OpenWith(fileNameWithPath);
             }            
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             finally
             {
                 viewModel.IsBusy = false;

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using Qualelio.Client.BimLib.User.Entities;
 using Qualelio.Client.BimLib.User.Services;
 using Qualelio.Client.BimLib.User.Wpf.Services;
@@ -67,6 +69,10 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
                 // The count uses the same request as the search, so it matches the filtered
                 // results rather than the whole library.
                 viewModel.ElementCount = await _elementService.GetElementCount(searchRequest);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
             finally
             {

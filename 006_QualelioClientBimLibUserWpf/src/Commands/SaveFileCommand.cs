@@ -65,6 +65,10 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
                 // OpenFileCommand passes only the file name.
                 await _localStorageService.DownloadFile(address, fileNameWithPath, viewModel.ElementId);
             }            
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             finally
             {
                 viewModel.IsBusy = false;

@@ -15,6 +15,13 @@ namespace Qualelio.Client.BimLib.User.Wpf.Controls
             DependencyProperty.Register(nameof(MaxLineCount), typeof(int),
                 typeof(MultilineTextBlock), new PropertyMetadata(DefaultMaxLineCount, MaxLineCountChangedCallback));
 
+        static MultilineTextBlock()
+        {
+            // A later LineHeight recomputes the cap too.
+            LineHeightProperty.OverrideMetadata(typeof(MultilineTextBlock),
+                new FrameworkPropertyMetadata((d, e) => ((MultilineTextBlock) d).SetMaxHeight()));
+        }
+
         private static void MaxLineCountChangedCallback(DependencyObject dependencyObject,
             DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
@@ -37,10 +44,10 @@ namespace Qualelio.Client.BimLib.User.Wpf.Controls
 
         private void SetMaxHeight()
         {
-            // LineHeight defaults to NaN unless set, which makes MaxHeight NaN as well, so callers
-            // set LineHeight explicitly.
+            // LineHeight defaults to NaN unless set; MaxHeight can't be NaN, so the height then
+            // stays uncapped.
             var calcHeight = LineHeight*MaxLineCount;
-            MaxHeight = calcHeight;
+            MaxHeight = double.IsNaN(calcHeight) ? double.PositiveInfinity : calcHeight;
         }
     }
 }

@@ -26,10 +26,10 @@ namespace Qualelio.Client.BimLib.User.Wpf.Converters
                 return null;
 
             decimal decimalValue;
-            // The current culture is tried first and invariant culture second. For example, "1.5"
-            // under a culture using a decimal comma still parses as 1.5 through the second
-            // attempt.
-            if (Decimal.TryParse(stringValue, NumberStyles.Number, CultureInfo.CurrentCulture, out decimalValue))
+            // The current culture is tried first, without group separators, and invariant culture
+            // second. For example, "1.5" under a culture using a decimal comma still parses as 1.5
+            // through the second attempt.
+            if (Decimal.TryParse(stringValue, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out decimalValue))
                 return decimalValue;
                 
             if (Decimal.TryParse(stringValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimalValue))
