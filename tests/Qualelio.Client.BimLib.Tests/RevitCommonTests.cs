@@ -103,15 +103,17 @@ namespace Qualelio.Client.BimLib.Tests
             {
                 ",Width##LENGTH##MILLIMETERS,Finish##OTHER##,Height##LENGTH##MILLIMETERS",
                 "\"900 x 2100\",900,\"Oak, \"\"oiled\"\"\",2100",
-                "900 x 2400,900"
+                "900 x 2400,900",
+                "900 x 2700,900,\",waxed\""
             });
 
             var family = _container.Resolve<IFamilyParameterService>().CreateCatalogParameterList(CreateFamilyDocument(out _, out _), catalog, true);
 
             Assert.Equal("Doors", family.Category);
-            Assert.Equal(new[] { "900 x 2100", "900 x 2400" }, family.TypeList.Select(t => t.Name));
+            Assert.Equal(new[] { "900 x 2100", "900 x 2400", "900 x 2700" }, family.TypeList.Select(t => t.Name));
             Assert.Equal(new object[] { "900", "Oak, \"oiled\"" }, family.TypeList[0].ParameterList.Select(p => p.Value));
             Assert.Equal("Width", family.TypeList[1].ParameterList.Single().Name);
+            Assert.Equal(new object[] { "900", ",waxed" }, family.TypeList[2].ParameterList.Select(p => p.Value));
 
             File.WriteAllLines(catalog, new[] { ",Width", "A,1" });
             Assert.Null(_container.Resolve<IFamilyParameterService>().CreateCatalogParameterList(CreateFamilyDocument(out _, out _), catalog, false));

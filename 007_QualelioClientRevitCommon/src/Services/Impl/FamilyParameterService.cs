@@ -255,7 +255,8 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             if (isValueEnvelope)
             {
                 cnt = 0;
-                for(var j = item.Length - 1; j >= 0; j--)
+                // The first character is the opening quote, so it is not counted as a closing one.
+                for(var j = item.Length - 1; j > 0; j--)
                 {
                     if (item[j] != ValueEnvelopeChar) break;
                     else cnt++;
@@ -347,7 +348,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             }
             // Null never matches. Otherwise the comparison ignores case and surrounding
             // whitespace.
-            return value1.Trim().ToLower().Equals(value2.Trim().ToLower(), StringComparison.InvariantCultureIgnoreCase);
+            return value1.Trim().ToLowerInvariant().Equals(value2.Trim().ToLowerInvariant(), StringComparison.InvariantCultureIgnoreCase);
         }
 
         protected virtual void AddFamilyParameters(Document document, FamilyItem family)

@@ -15,9 +15,18 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         public bool CreatePreviewBitmap(string srcFilePath, string imageFilePath)
         {
             // Opening and reading the storage happen outside the try block, so errors there
-            // propagate instead of returning false.
+            // propagate instead of returning false. The storage is closed once read, which
+            // releases the source file.
             var storage = OpenStructuredStorageFile(srcFilePath);
-            var prevValue = ReadStructuredStorageFile(storage);
+            byte[] prevValue;
+            try
+            {
+                prevValue = ReadStructuredStorageFile(storage);
+            }
+            finally
+            {
+                InvokeStorageRootMethod(storage, "Close");
+            }
             if (prevValue == null || prevValue.Length == 0) return false;
 
             var startingPos = GetPngStartingOffset(prevValue);
@@ -103,7 +112,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             foreach (var item in strInfos)
             {
                 // The stream name is compared in upper case, so the match ignores case.
-                if (item.Name.ToUpper().Equals("REVITPREVIEW4.0"))
+                if (item.Name.ToUpperInvariant().Equals("REVITPREVIEW4.0"))
                 {
                     return ParsePreviewInfo(item);
                 }
@@ -117,7 +126,14 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             using (var reader = streamInfo.GetStream(FileMode.Open, FileAccess.Read))
             {
                 var bytes = new byte[reader.Length];
-                reader.Read(bytes, 0, bytes.Length);
+                // A read may return fewer bytes than asked, so it is repeated until the buffer is
+                // full or the stream ends.
+                var offset = 0;
+                int count;
+                while (offset < bytes.Length && (count = reader.Read(bytes, offset, bytes.Length - offset)) > 0)
+                {
+                    offset += count;
+                }
                 return bytes;
             }
         }
