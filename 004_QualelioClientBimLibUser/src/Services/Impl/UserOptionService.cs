@@ -33,10 +33,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		private string GetWebServiceUrl()
 		{
 			var address = _webService.GetServerAddress();
-			// The suffix is looked for after the scheme, so a host name that begins with "api" is
-			// kept whole.
-			var hostPosition = address.IndexOf("://", StringComparison.Ordinal);
-			var prefixPosition = address.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, hostPosition < 0 ? 0 : hostPosition + 3, StringComparison.OrdinalIgnoreCase);
+			var prefixPosition = IndexOfPostfix(address);
 			// Using > 0 means a suffix at position 0 is not stripped.
 			if (prefixPosition > 0)
 			{
@@ -52,7 +49,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			url = url.ToLowerInvariant();
 			url = UriHelper.CreateUrlByServerAddress(url);
 			url = url.TrimEnd("/".ToCharArray());
-			if (url.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, url.IndexOf("://", StringComparison.Ordinal) + 3, StringComparison.OrdinalIgnoreCase) < 0)
+			if (IndexOfPostfix(url) < 0)
 			{
 				url += Constants.Service.WebService.Config.WebServicePostfix;
 			}
@@ -62,6 +59,16 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			// new value stored.
 			_webService.SetServerAddress(url);
 			CheckWebServiceUrl(url);
+		}
+
+		/// <summary>
+		/// The suffix is looked for after the scheme, so a host name that begins with "api" is kept
+		/// whole.
+		/// </summary>
+		private static int IndexOfPostfix(string url)
+		{
+			var hostPosition = url.IndexOf("://", StringComparison.Ordinal);
+			return url.IndexOf(Constants.Service.WebService.Config.WebServicePostfix, hostPosition < 0 ? 0 : hostPosition + 3, StringComparison.OrdinalIgnoreCase);
 		}
 
 		protected virtual void CheckWebServiceUrl(string url)
