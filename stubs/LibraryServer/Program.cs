@@ -1,5 +1,5 @@
 // Stand-in for the component library web service, written from the calls that
-// 004_QualelioClientBimLibUser makes (Services/Impl/*.cs, Constants/Service/WebService/Method.cs).
+// Qualelio.Client.BimLib.User makes (Services/Impl/*.cs, Constants/Service/WebService/Method.cs).
 // It is not the real service: it serves the JSON and files of one data folder, listens on
 // 127.0.0.1 only, and answers each method with one line of JSON shaped as Entities/AjaxDataResponse.
 //

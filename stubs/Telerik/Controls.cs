@@ -1,5 +1,5 @@
 // Plain stand-in for Telerik UI for WPF, which no registry serves: only the members that
-// 001_QualelioClientBimLibCommonTeleri and 006_QualelioClientBimLibUserWpf call, written from
+// Qualelio.Client.BimLib.Common.Telerik and Qualelio.Client.BimLib.User.Wpf call, written from
 // those calls. The password box shows a plain WPF PasswordBox.
 using System.Globalization;
 using System.Resources;

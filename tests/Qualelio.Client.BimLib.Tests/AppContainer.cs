@@ -11,7 +11,7 @@ namespace Qualelio.Client.BimLib.Tests
     /// </summary>
     internal static class AppContainer
     {
-        // The strong names of 003 PluginConstants.Assembly.
+        // The strong names of Revit.User PluginConstants.Assembly.
         public const string Common = "Qualelio.Client.BimLib.Common, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
         public const string CommonTelerik = "Qualelio.Client.BimLib.Common.Telerik, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";
         public const string CommonAutofac = "Qualelio.Client.BimLib.Common.Autofac, Version=2019.1.0.1049, Culture=neutral, PublicKeyToken=b711c227f5e3a159";

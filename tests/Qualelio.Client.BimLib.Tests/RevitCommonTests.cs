@@ -16,7 +16,7 @@ using ParameterEntity = Qualelio.Client.Revit.Common.Entities.FamilyParameter;
 namespace Qualelio.Client.BimLib.Tests
 {
     /// <summary>
-    /// 007's services as RevitCommonModule registers them, on documents of the Revit stand-in.
+    /// Revit.Common's services as RevitCommonModule registers them, on documents of the Revit stand-in.
     /// </summary>
     public class RevitCommonTests : IDisposable
     {
