@@ -9,6 +9,8 @@ using Qualelio.Client.BimLib.Common.Wpf.Utils;
 using Qualelio.Client.BimLib.Revit.User;
 using Qualelio.Client.BimLib.Revit.User.Commands;
 using Qualelio.Client.BimLib.User;
+using Qualelio.Client.BimLib.User.CfgConstants;
+using Qualelio.Client.BimLib.User.Constants.App;
 using Qualelio.Client.BimLib.User.Locale;
 using Qualelio.Client.BimLib.User.Wpf;
 using Qualelio.Client.BimLib.User.Wpf.Commands;
@@ -104,9 +106,9 @@ namespace Qualelio.Client.BimLib.Revit.User
 
                 // Reads the library install location from the registry; the value is cached per
                 // thread for the shell to find its assemblies.
-                string libLocation = RegistryHelper.GetValueFromRegistry("SOFTWARE\\Qualelio Software\\BimLib\\User", "location");
+                string libLocation = RegistryHelper.GetValueFromRegistry(Registry.Base, Registry.Location);
                 cacheService.Set("app.thread.data.key.shell.assembly.home", libLocation);
-                cacheService.Set("app.thread.data.key.shell.config", "/../User");
+                cacheService.Set("app.thread.data.key.shell.config", LocalConfig.ConfigDirectoryName);
             }
 
         protected virtual void AddEvents(UIControlledApplication application)

@@ -3,6 +3,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Utils
     using System;
     using System.Reflection;
     using global::Autofac;
+    using Constants;
 
     /// <summary>
     /// Registers an assembly's types into an Autofac builder by class-name suffix, matched
@@ -35,7 +36,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Utils
             // Service types are exposed only through their interfaces and shared as one instance
             // per container, so a service resolved by its class type will not be found.
             builder.RegisterAssemblyTypes(assembly)
-                .Where(t => t.Name.EndsWith("Service", StringComparison.OrdinalIgnoreCase))
+                .Where(t => t.Name.EndsWith(Suffix.Service, StringComparison.OrdinalIgnoreCase))
                 .AsImplementedInterfaces()
                 .SingleInstance();
         }
@@ -44,7 +45,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Utils
         {
             // Commands are resolved by their own type and get a new instance on each resolve.
             builder.RegisterAssemblyTypes(assembly)
-                .Where(t => t.Name.EndsWith("Command", StringComparison.OrdinalIgnoreCase))
+                .Where(t => t.Name.EndsWith(Suffix.Command, StringComparison.OrdinalIgnoreCase))
                 .AsSelf();
         }
 
@@ -53,7 +54,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Utils
             // View models also get public settable properties filled from the container after
             // construction.
             builder.RegisterAssemblyTypes(assembly)
-                .Where(t => t.Name.EndsWith("ViewModel", StringComparison.OrdinalIgnoreCase))
+                .Where(t => t.Name.EndsWith(Suffix.ViewModel, StringComparison.OrdinalIgnoreCase))
                 .AsSelf()
                 .PropertiesAutowired();
         }

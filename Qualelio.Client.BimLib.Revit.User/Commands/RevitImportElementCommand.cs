@@ -8,6 +8,7 @@ using Qualelio.Client.BimLib.User.Wpf.Commands;
 using Qualelio.Client.BimLib.User.Wpf.Services;
 using Qualelio.Client.BimLib.User.Wpf.Utils;
 using Qualelio.Client.BimLib.User.Wpf.ViewModels;
+using Qualelio.Client.Revit.Common.Constants.File;
 using Qualelio.Client.Revit.Common.Services;
 using Qualelio.Client.Revit.Common.Utils;
 using System;
@@ -108,7 +109,7 @@ namespace Qualelio.Client.BimLib.Revit.User.Commands
         { 
             foreach (var file in element.FileList)
             {
-                if (IoHelper.IsExtEqual(file.Name, ".txt"))
+                if (IoHelper.IsExtEqual(file.Name, Ext.Txt))
                 {
                     await DownloadFile(element, file, CombineWithinFolder(familyLocation, file.Name));
                 }
@@ -170,12 +171,12 @@ namespace Qualelio.Client.BimLib.Revit.User.Commands
         /// </summary>
         private bool IsFamilyFile(ElementFileViewModel file)
         {
-            if (IoHelper.IsExtEqual(file.Name, ".rfa"))
+            if (IoHelper.IsExtEqual(file.Name, Ext.Rfa))
             {
                 return true;
             }
 
-            if (IoHelper.IsExtEqual(file.Name, ".rvt"))
+            if (IoHelper.IsExtEqual(file.Name, Ext.Rvt))
             {
                 return true;
             }

@@ -16,18 +16,18 @@ namespace Qualelio.Client.BimLib.User.Wpf.Behaviors
         /// bound here.
         /// </summary>
         public static readonly DependencyProperty PasswordProperty =
-            DependencyProperty.RegisterAttached("Password", typeof(string), typeof(RadPasswordBoxBehavior),
+            DependencyProperty.RegisterAttached(Constants.DependencyProperty.RadPasswordBox.Behavior.Password, typeof(string), typeof(RadPasswordBoxBehavior),
                 new FrameworkPropertyMetadata(string.Empty, OnPasswordPropertyChanged));
 
         public static readonly DependencyProperty AttachProperty =
-            DependencyProperty.RegisterAttached("Attach", typeof(bool), typeof(RadPasswordBoxBehavior), new PropertyMetadata(false, Attach));
+            DependencyProperty.RegisterAttached(Constants.DependencyProperty.RadPasswordBox.Behavior.Attach, typeof(bool), typeof(RadPasswordBoxBehavior), new PropertyMetadata(false, Attach));
 
         /// <summary>
         /// Private flag set while the box pushes its text into Password, so the change callback
         /// does not write back.
         /// </summary>
         private static readonly DependencyProperty IsUpdatingProperty =
-            DependencyProperty.RegisterAttached("IsUpdating", typeof(bool), typeof(RadPasswordBoxBehavior));
+            DependencyProperty.RegisterAttached(Constants.DependencyProperty.RadPasswordBox.Behavior.IsUpdating, typeof(bool), typeof(RadPasswordBoxBehavior));
 
         public static void SetAttach(DependencyObject dependencyObject, bool value)
         {

@@ -58,7 +58,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
                 var previewFileAddress = _elementService.GetFileAddressByElementId(viewModel.Id, viewModel.PreviewFileName);
                 // Saved locally as "Preview.jpg" keyed by element Id, so each element keeps one
                 // preview file.
-                var previewAddress = await _localStorageService.DownloadFile(previewFileAddress, "Preview.jpg", viewModel.Id);
+                var previewAddress = await _localStorageService.DownloadFile(previewFileAddress, Constants.ViewModel.Element.FileName.Preview, viewModel.Id);
                 viewModel.PreviewAddress = previewAddress;
             }
             catch (Exception ex)

@@ -95,7 +95,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
         private static void SetFailureState(LoginViewModel viewModel)
         {
-            viewModel.Error = LocalizationHelper.GetString("app.label.login.error");
+            viewModel.Error = LocalizationHelper.GetString(TextConstants.User.Label.LoginForm.Error);
         }
         
     }

@@ -73,7 +73,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
         /// </summary>
         private static void UpdateLibraryData(Window view)
         {
-            string messageText = LocalizationHelper.GetString("app.msg.restart.option.apply");
+            string messageText = LocalizationHelper.GetString(TextConstants.User.Msg.RestartOptionApply);
             MessageBox.Show(view, messageText,string.Empty, MessageBoxButton.OK, MessageBoxImage.Information);
         }
     }

@@ -52,7 +52,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
                 // Set before the modal dialog so the command is disabled while it is open; a
                 // cancelled dialog returns, and the finally clears the flag.
                 viewModel.IsBusy = true;
-                string fileNameWithPath = SystemDialogHelper.ShowSaveFileDialog(LocalizationHelper.GetString("app.label.window.saveAs"),viewModel.Name, null);
+                string fileNameWithPath = SystemDialogHelper.ShowSaveFileDialog(LocalizationHelper.GetString(TextConstants.User.Label.Window.SaveAs),viewModel.Name, null);
 
                 if (string.IsNullOrEmpty(fileNameWithPath))
                 {

@@ -1,5 +1,7 @@
 using System.IO;
 using Qualelio.Client.BimLib.Common.Utils;
+using Qualelio.Client.BimLib.User.Constants.App;
+using Qualelio.Client.BimLib.User.Constants.App.Path;
 
 namespace Qualelio.Client.BimLib.User.Wpf.Utils
 {
@@ -11,8 +13,8 @@ namespace Qualelio.Client.BimLib.User.Wpf.Utils
         public static string Get()
         {
             // If the value is missing, the location is null and Path.Combine throws.
-            var location = RegistryHelper.GetValueFromRegistry(@"SOFTWARE\Qualelio Software\BimLib\User", "location");
-            return Path.Combine(location, @"Tools\Telerik");
+            var location = RegistryHelper.GetValueFromRegistry(Registry.Base, Registry.Location);
+            return Path.Combine(location, Bin.Telerik);
         }
     }
 }

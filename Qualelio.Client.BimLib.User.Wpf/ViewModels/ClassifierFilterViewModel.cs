@@ -26,7 +26,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         /// <summary>
         /// A fixed type code for this filter kind.
         /// </summary>
-        public int Type => 0;
+        public int Type => Constants.ViewModel.Filter.Type.Classifier;
 
         public string Label
         {

@@ -13,6 +13,6 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         /// <summary>
         /// Falls back to the key text when no localized string exists.
         /// </summary>
-        public string Label => LocalizationHelper.GetString("app.label.window.files");
+        public string Label => LocalizationHelper.GetString(TextConstants.User.Label.Window.Files);
     }
 }

@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Resources;
+using Qualelio.Client.BimLib.Common.Telerik.Constants.Culture;
 
 namespace Qualelio.Client.BimLib.Common.Telerik.Services.Impl
 {
@@ -13,7 +14,7 @@ namespace Qualelio.Client.BimLib.Common.Telerik.Services.Impl
             global::Telerik.Windows.Controls.LocalizationManager.Manager = new global::Telerik.Windows.Controls.LocalizationManager
             {
                 ResourceManager = resourceManager,
-                Culture = new CultureInfo("ru")
+                Culture = new CultureInfo(Key.Ru)
             };
         }
     }

@@ -56,9 +56,9 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         private static Type GetAttrValueType(string typeString)
         {
             // Only "decimal" is recognized; any other name becomes String.
-            var typeName = typeString == "decimal" ? 
-                "System.Decimal" : 
-                "System.String";
+            var typeName = typeString == Constants.ViewModel.ElementAttr.ServiceType.Decimal ? 
+                Constants.ViewModel.ElementAttr.SystemType.Decimal : 
+                Constants.ViewModel.ElementAttr.SystemType.String;
             return Type.GetType(typeName);
         }
     }

@@ -109,7 +109,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         public IFilterViewModel CreateClassifierFilter(TreeNode<ElementAttr> data)
         {
             var classifierVm = _classifierFilterViewModelFactory();
-            classifierVm.Label = LocalizationHelper.GetString("app.label.filter.classifier.title");
+            classifierVm.Label = LocalizationHelper.GetString(TextConstants.User.Label.Filter.Classifier.Title);
             foreach (var childData in data.ChildList)
             {
                 var childDataVm = CreateClassifierItem(childData, null);

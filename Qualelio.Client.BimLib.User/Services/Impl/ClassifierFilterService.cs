@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
+using Qualelio.Client.BimLib.User.Constants.Service.WebService;
 using Qualelio.Client.BimLib.User.Entities;
 
 namespace Qualelio.Client.BimLib.User.Services.Impl
@@ -44,7 +45,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		/// </summary>
 		private async Task<TreeNode<ElementAttr>> GetClassifierData()
 		{
-			return await _webService.GetResponce<TreeNode<ElementAttr>>("Classifier");
+			return await _webService.GetResponce<TreeNode<ElementAttr>>(Method.GetClassifier);
 		}
 	}
 }

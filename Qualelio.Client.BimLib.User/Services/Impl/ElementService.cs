@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
+using Qualelio.Client.BimLib.User.Constants.Service.WebService;
 using Qualelio.Client.BimLib.User.Entities;
 
 namespace Qualelio.Client.BimLib.User.Services.Impl
@@ -22,34 +23,34 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		public async Task<ElementModel[]> GetElementList()
 		{
-			return await _webService.GetResponce<ElementModel[]>("element");
+			return await _webService.GetResponce<ElementModel[]>(Method.GetElementList);
 		}
 
 		public async Task<int> GetElementCount()
 		{
-			return await _webService.GetResponce<int>("element/count");
+			return await _webService.GetResponce<int>(Method.GetElementCount);
 		}
 
 		public async Task<int> GetElementCount(ElementSearchRequest searchRequest)
 		{
 			// The search count uses the same request body as Search, so the totals match the
 			// filters used.
-			return await _webService.GetResponce<int>("ElementSearch/count", searchRequest);
+			return await _webService.GetResponce<int>(Method.GetSearchResultCount, searchRequest);
 		}
 
 		public async Task<ElementViewConfig> GetElementViewConfig()
 		{
-			return await _webService.GetResponce<ElementViewConfig>("elementview");
+			return await _webService.GetResponce<ElementViewConfig>(Method.GetElementViewConfig);
 		}
 
 		public async Task<ElementModel[]> Search(ElementSearchRequest searchRequest)
 		{
-			return await _webService.GetResponce<ElementModel[]>("ElementSearch", searchRequest);
+			return await _webService.GetResponce<ElementModel[]>(Method.Search, searchRequest);
 		}
 
 		public string GetFileAddressByFileId(Guid fileId, string fileName)
 		{
-			var mask = _webService.GetMethodAddress("download/{0}/{1}");
+			var mask = _webService.GetMethodAddress(Method.DownloadByFileId);
 			// InvariantCulture keeps the Guid format the same under any UI culture. The file name
 			// is escaped, so a "#", "?" or "%" in it stays part of the name.
 			return string.Format(CultureInfo.InvariantCulture, mask, fileId, Uri.EscapeDataString(fileName));
@@ -57,7 +58,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		public string GetFileAddressByElementId(Guid elementId, string fileName)
 		{
-			var mask = _webService.GetMethodAddress("download/element/{0}/{1}");
+			var mask = _webService.GetMethodAddress(Method.DownloadByElementId);
 			return string.Format(CultureInfo.InvariantCulture, mask, elementId, Uri.EscapeDataString(fileName));
 		}
 

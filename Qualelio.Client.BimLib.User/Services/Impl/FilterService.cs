@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Qualelio.Client.BimLib.User.Constants.Service.WebService;
 using Qualelio.Client.BimLib.User.Entities;
 
 namespace Qualelio.Client.BimLib.User.Services.Impl
@@ -21,7 +22,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		public async Task<FilterViewConfig> GetConfig()
 		{
-			return await _webService.GetResponce<FilterViewConfig>("filterview");
+			return await _webService.GetResponce<FilterViewConfig>(Method.FilterConfig);
 		}
 
 		/// <summary>
@@ -34,7 +35,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 				ElementAttrId = elementAttrId,
 				SearchValue = text
 			};
-			return await _webService.GetResponce<IEnumerable<FilterFieldViewValue>>("ElementAttrSearch", searchRequest);
+			return await _webService.GetResponce<IEnumerable<FilterFieldViewValue>>(Method.SearchFilter, searchRequest);
 		}
 
 		#endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 
+using Qualelio.Client.BimLib.User.Constants.Service.WebService;
 using Qualelio.Client.BimLib.User.Entities;
 
 namespace Qualelio.Client.BimLib.User.Services.Impl
@@ -30,7 +31,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		{
 			try
 			{
-				var config = await _webService.GetResponce<LoginConfig>("login/getconfig");
+				var config = await _webService.GetResponce<LoginConfig>(Method.GetLoginConfig);
 				// A null config, such as a non-success status, leaves the current value as it is.
 				if (config != null)
 				{
@@ -47,7 +48,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		public async Task<LoginResponse> Login(string userName, string password)
 		{
 			var loginBody = CreateLoginBody(userName, password);
-			var loginResponce = await _webService.GetResponce<LoginResponse>("login", loginBody);
+			var loginResponce = await _webService.GetResponce<LoginResponse>(Method.Login, loginBody);
 			// The tokens are stored only on success. The response still goes to the caller, and a
 			// null response gives null.
 			if (loginResponce != null)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
+using Qualelio.Client.Revit.Common.Constants.File;
 
 namespace Qualelio.Client.Revit.Common.Services.Impl
 {
@@ -29,7 +30,6 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
 
         public string ExportViewToImage(Document document, string viewName, ImageExportOptions exportOptions)
         {
-            var viewList = CreateSheetViewList(document, false, true);
             var view = GetViewByName(document, viewName);
 
             if (view == null)
@@ -51,7 +51,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
 
             // Combines the options' FilePath prefix with Revit's generated name for the view, and
             // always appends ".jpg".
-            return exportOptions.FilePath + ImageExportOptions.GetFileName(document, view.Id) + ".jpg";
+            return exportOptions.FilePath + ImageExportOptions.GetFileName(document, view.Id) + Ext.Jpg;
         }
 
         /// <summary>

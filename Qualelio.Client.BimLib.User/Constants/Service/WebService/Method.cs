@@ -1,8 +1,7 @@
 namespace Qualelio.Client.BimLib.User.Constants.Service.WebService
 {
 	/// <summary>
-	/// Method paths added to the server address. The service classes use literals equal to these,
-	/// so a change here has to be made in both places.
+	/// Method paths added to the server address.
 	/// </summary>
 	internal static class Method
 	{
