@@ -62,8 +62,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Utils
         private static Assembly LoadAssembly(string assemblyName)
         {
             // Throws if the name cannot be resolved, before anything is registered.
-            var assembly = Assembly.Load(assemblyName);
-            return assembly;
+            return Assembly.Load(assemblyName);
         }
     }
 }

@@ -142,9 +142,7 @@ namespace Qualelio.Client.BimLib.Revit.User.Commands
                 file.IsBusy = true;
 
                 string fileAddress = _elementService.GetFileAddressByFileId(file.Id, file.Name);
-                string resultPath = await _localStorageService.DownloadFile(fileAddress, filePath, file.ElementId);
-
-                return resultPath;
+                return await _localStorageService.DownloadFile(fileAddress, filePath, file.ElementId);
             }
             finally
             {

@@ -1,3 +1,4 @@
+using Qualelio.Client.BimLib.Common.Wpf.Utils;
 using Qualelio.Client.BimLib.User.Services;
 using Qualelio.Client.BimLib.User.Wpf.ViewModels;
 using Qualelio.Client.BimLib.User.Wpf.Views;
@@ -36,7 +37,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
         {
             // Если адрес сервера неизвестен, открыть окно настроек, пусть пользователь его сначала настроит
             if (!CheckServerAddressOk())
-                Qualelio.Client.BimLib.Common.Wpf.Utils.ComponentHelper.ShowWindow<OptionFormView, OptionFormViewModel>();
+                ComponentHelper.ShowWindow<OptionFormView, OptionFormViewModel>();
 
             // Each of these calls catches its own errors, so none escapes this async void method.
             await _securityService.InitConfig();

@@ -40,7 +40,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
             // The classifier filter is added before the configured filters, so it always comes
             // first in FilterList. Each step shows its own error box, so a failure in one does not
             // stop the other.
-            await InitClassifierFiter(viewModel);
+            await InitClassifierFilter(viewModel);
             await InitAllFilter(viewModel);
         }
 
@@ -79,7 +79,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
         /// <summary>
         /// Builds a single classifier filter from the whole tree returned by the service.
         /// </summary>
-        private async Task InitClassifierFiter(LibraryViewModel viewModel)
+        private async Task InitClassifierFilter(LibraryViewModel viewModel)
         {
             try
             {

@@ -65,13 +65,13 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
             }
 
             //Необходимо перезагрузить библиотеку
-            UpdateLibraryData(view);
+            ShowRestartMessage(view);
         }
 
         /// <summary>
         /// Only warns about the restart; the library is not reloaded here.
         /// </summary>
-        private static void UpdateLibraryData(Window view)
+        private static void ShowRestartMessage(Window view)
         {
             string messageText = LocalizationHelper.GetString(TextConstants.User.Msg.RestartOptionApply);
             MessageBox.Show(view, messageText,string.Empty, MessageBoxButton.OK, MessageBoxImage.Information);

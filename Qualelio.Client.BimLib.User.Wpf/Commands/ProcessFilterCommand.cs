@@ -102,20 +102,20 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
             return searchRequest;
         }
 
-        private static void ProcessFilter(ElementSearchRequest searchrequest, IFilterViewModel filterViewModel)
+        private static void ProcessFilter(ElementSearchRequest searchRequest, IFilterViewModel filterViewModel)
         {
             // Pattern order matters only if these types inherit from one another; filter types not
             // listed here add nothing to the request.
             switch (filterViewModel)
             {
-                case MultipleSelectFilterViewModel multipleSelectFilter: ProcessMultiSelectFilter(searchrequest, multipleSelectFilter); break;
-                case SingleSelectFilterViewModel singleSelectFilter: ProcessSingleSelectFilter(searchrequest, singleSelectFilter); break;
-                case ClassifierFilterViewModel classifierFilter: ProcessClassifierFilter(searchrequest, classifierFilter); break;
-                case RangeFilterViewModel rangeFilter: ProcessRangeFilter(searchrequest, rangeFilter); break;
+                case MultipleSelectFilterViewModel multipleSelectFilter: ProcessMultiSelectFilter(searchRequest, multipleSelectFilter); break;
+                case SingleSelectFilterViewModel singleSelectFilter: ProcessSingleSelectFilter(searchRequest, singleSelectFilter); break;
+                case ClassifierFilterViewModel classifierFilter: ProcessClassifierFilter(searchRequest, classifierFilter); break;
+                case RangeFilterViewModel rangeFilter: ProcessRangeFilter(searchRequest, rangeFilter); break;
             }
         }
 
-        private static void ProcessClassifierFilter(ElementSearchRequest searchrequest, ClassifierFilterViewModel classifierFilter)
+        private static void ProcessClassifierFilter(ElementSearchRequest searchRequest, ClassifierFilterViewModel classifierFilter)
         {
             if (classifierFilter == null)
             {
@@ -133,7 +133,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
             foreach (var idClassifier in selectedList.Select(i=>i.Id))
             {
-                searchrequest.ClassifierIdList.Add(idClassifier);
+                searchRequest.ClassifierIdList.Add(idClassifier);
             }
         }
 

@@ -98,13 +98,13 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
         private bool? DetermineCheckState()
         {
             var checkedCnt = ChildList.Count(x => x.IsChecked == true);
-            if (checkedCnt == this.ChildList.Count)
+            if (checkedCnt == ChildList.Count)
             {
                 return true;
             }
 
             var unCheckedCnt = ChildList.Count(x => x.IsChecked == false);
-            if (unCheckedCnt == this.ChildList.Count)
+            if (unCheckedCnt == ChildList.Count)
             {
                 return false;
             }
@@ -125,8 +125,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.ViewModels
 
             if (Parent != null)
             {
-                var current = Parent.DetermineCheckState();
-                Parent.IsChecked = current;
+                Parent.IsChecked = Parent.DetermineCheckState();
             }
         }
     }

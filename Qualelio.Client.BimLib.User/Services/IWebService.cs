@@ -7,7 +7,7 @@ namespace Qualelio.Client.BimLib.User.Services
 	/// </summary>
 	public interface IWebService
 	{
-		Task<T> GetResponce<T>(string methodName, object body = null);
+		Task<T> GetResponse<T>(string methodName, object body = null);
 		string GetMethodAddress(string methodName);
 		string GetServerAddress();
 		void SetServerAddress(string address);

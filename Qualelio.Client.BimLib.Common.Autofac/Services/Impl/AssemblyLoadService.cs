@@ -25,8 +25,7 @@ namespace Qualelio.Client.BimLib.Common.Autofac.Services.Impl
 
         private Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            var assembly = LoadAssembly(_assemblyLocation , args.Name);
-            return assembly;
+            return LoadAssembly(_assemblyLocation, args.Name);
         }
 
         private static Assembly LoadAssembly(string assemblyLocation, string assemblyStrongName)

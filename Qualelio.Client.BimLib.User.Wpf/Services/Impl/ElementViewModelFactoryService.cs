@@ -28,7 +28,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         /// Builds an element card from one model and its view config. Only the first Detail
         /// section becomes the main attribute section; tab sections are added in config order.
         /// </summary>
-        public ViewModels.ElementViewModel CreateElementViewModel(ElementModel model, ElementViewConfig config)
+        public ElementViewModel CreateElementViewModel(ElementModel model, ElementViewConfig config)
         {
             var vm = _elementViewModelFactory();
             vm.Id = model.Id;
@@ -89,9 +89,9 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
         }
 
 
-        private ViewModels.ElementAttributeSectionViewModel CreatePropertySection(IEnumerable<ElementAttr> attrModelList, ElementViewSectionConfig configSection)
+        private ElementAttributeSectionViewModel CreatePropertySection(IEnumerable<ElementAttr> attrModelList, ElementViewSectionConfig configSection)
         {
-            var section = new ViewModels.ElementAttributeSectionViewModel
+            var section = new ElementAttributeSectionViewModel
             {
                 Label = configSection.Label
             };
@@ -105,9 +105,9 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
             return section;
         }
 
-        private void InitFileList(ViewModels.ElementViewModel elementViewModel, IEnumerable<ElementFileModel> fileModelList)
+        private void InitFileList(ElementViewModel elementViewModel, IEnumerable<ElementFileModel> fileModelList)
         {
-            var fileListVm = new ViewModels.FileListViewModel();
+            var fileListVm = new FileListViewModel();
             // Only Main and Reference files are listed; Preview files feed PreviewFileName
             // instead.
             foreach (var file in fileModelList.Where(f => new[] { ElementFileType.Main, ElementFileType.Reference }.Contains(f.Type)))
@@ -118,7 +118,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
             elementViewModel.PropertyTabList.Add(fileListVm);
         }
 
-        private ViewModels.ElementFileViewModel CreateFileViewModel(ElementFileModel model, Guid elementId)
+        private ElementFileViewModel CreateFileViewModel(ElementFileModel model, Guid elementId)
         {
             var vm = _elementFileViewModelFactory();
             vm.Id = model.Id;

@@ -45,7 +45,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		/// </summary>
 		private async Task<TreeNode<ElementAttr>> GetClassifierData()
 		{
-			return await _webService.GetResponce<TreeNode<ElementAttr>>(Method.GetClassifier);
+			return await _webService.GetResponse<TreeNode<ElementAttr>>(Method.GetClassifier);
 		}
 	}
 }

@@ -23,29 +23,29 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		public async Task<ElementModel[]> GetElementList()
 		{
-			return await _webService.GetResponce<ElementModel[]>(Method.GetElementList);
+			return await _webService.GetResponse<ElementModel[]>(Method.GetElementList);
 		}
 
 		public async Task<int> GetElementCount()
 		{
-			return await _webService.GetResponce<int>(Method.GetElementCount);
+			return await _webService.GetResponse<int>(Method.GetElementCount);
 		}
 
 		public async Task<int> GetElementCount(ElementSearchRequest searchRequest)
 		{
 			// The search count uses the same request body as Search, so the totals match the
 			// filters used.
-			return await _webService.GetResponce<int>(Method.GetSearchResultCount, searchRequest);
+			return await _webService.GetResponse<int>(Method.GetSearchResultCount, searchRequest);
 		}
 
 		public async Task<ElementViewConfig> GetElementViewConfig()
 		{
-			return await _webService.GetResponce<ElementViewConfig>(Method.GetElementViewConfig);
+			return await _webService.GetResponse<ElementViewConfig>(Method.GetElementViewConfig);
 		}
 
 		public async Task<ElementModel[]> Search(ElementSearchRequest searchRequest)
 		{
-			return await _webService.GetResponce<ElementModel[]>(Method.Search, searchRequest);
+			return await _webService.GetResponse<ElementModel[]>(Method.Search, searchRequest);
 		}
 
 		public string GetFileAddressByFileId(Guid fileId, string fileName)

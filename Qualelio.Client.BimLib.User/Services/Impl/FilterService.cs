@@ -22,7 +22,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		public async Task<FilterViewConfig> GetConfig()
 		{
-			return await _webService.GetResponce<FilterViewConfig>(Method.FilterConfig);
+			return await _webService.GetResponse<FilterViewConfig>(Method.FilterConfig);
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 				ElementAttrId = elementAttrId,
 				SearchValue = text
 			};
-			return await _webService.GetResponce<IEnumerable<FilterFieldViewValue>>(Method.SearchFilter, searchRequest);
+			return await _webService.GetResponse<IEnumerable<FilterFieldViewValue>>(Method.SearchFilter, searchRequest);
 		}
 
 		#endregion

@@ -32,7 +32,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		{
 			using (var client = new WebClient())
 			{
-				SetAuthorisation(client);
+				SetAuthorization(client);
 				var fileInfo = new FileInfo(localPath);
 				// The target folder is created so WebClient can write the file.
 				if ((fileInfo.Directory != null) && !fileInfo.Directory.Exists)
@@ -96,19 +96,19 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			{
 				return;
 			}
-			SetAuthorizatonHeader(request.Headers);
+			SetAuthorizationHeader(request.Headers);
 		}
 
-		private void SetAuthorisation(WebClient client)
+		private void SetAuthorization(WebClient client)
 		{
 			if (!_userDataService.IsAuthorized)
 			{
 				return;
 			}
-			SetAuthorizatonHeader(client.Headers);
+			SetAuthorizationHeader(client.Headers);
 		}
 
-		private void SetAuthorizatonHeader(WebHeaderCollection headerCollection)
+		private void SetAuthorizationHeader(WebHeaderCollection headerCollection)
 		{
 			// The raw token goes in the Authorization header with no scheme prefix. Add throws if
 			// the header is already present.

@@ -31,7 +31,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		{
 			try
 			{
-				var config = await _webService.GetResponce<LoginConfig>(Method.GetLoginConfig);
+				var config = await _webService.GetResponse<LoginConfig>(Method.GetLoginConfig);
 				// A null config, such as a non-success status, leaves the current value as it is.
 				if (config != null)
 				{
@@ -48,14 +48,14 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		public async Task<LoginResponse> Login(string userName, string password)
 		{
 			var loginBody = CreateLoginBody(userName, password);
-			var loginResponce = await _webService.GetResponce<LoginResponse>(Method.Login, loginBody);
+			var loginResponse = await _webService.GetResponse<LoginResponse>(Method.Login, loginBody);
 			// The tokens are stored only on success. The response still goes to the caller, and a
 			// null response gives null.
-			if (loginResponce != null)
+			if (loginResponse != null)
 			{
-				InitAuthToken(loginResponce, userName);
+				InitAuthToken(loginResponse, userName);
 			}
-			return loginResponce;
+			return loginResponse;
 		}
 
 		#endregion
@@ -69,9 +69,9 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			};
 		}
 
-		private void InitAuthToken(LoginResponse loginResponce, string userName)
+		private void InitAuthToken(LoginResponse loginResponse, string userName)
 		{
-			_userDataService.SetAuthData(loginResponce.AccessToken, loginResponce.RefreshToken, userName);
+			_userDataService.SetAuthData(loginResponse.AccessToken, loginResponse.RefreshToken, userName);
 		}
 	}
 }

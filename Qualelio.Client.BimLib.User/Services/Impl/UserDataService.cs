@@ -29,7 +29,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 				UserName = userName;
 				// The event is raised on every successful call, even when the values are
 				// unchanged.
-				RaiseIsuthorizedChanged(IsAuthorized, userName);
+				RaiseIsAuthorizedChanged(IsAuthorized, userName);
 			}
 		}
 
@@ -37,7 +37,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		#endregion
 
-		private void RaiseIsuthorizedChanged(bool isAuthorized, string userName)
+		private void RaiseIsAuthorizedChanged(bool isAuthorized, string userName)
 		{
 			var e = new IsAuthorizedChangedEventArgs
 			{

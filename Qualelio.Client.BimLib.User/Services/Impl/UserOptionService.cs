@@ -33,11 +33,11 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 		private string GetWebServiceUrl()
 		{
 			var address = _webService.GetServerAddress();
-			var prefixPosition = IndexOfPostfix(address);
+			var postfixPosition = IndexOfPostfix(address);
 			// Using > 0 means a suffix at position 0 is not stripped.
-			if (prefixPosition > 0)
+			if (postfixPosition > 0)
 			{
-				address = address.Substring(0, prefixPosition);
+				address = address.Substring(0, postfixPosition);
 			}
 			return address;
 		}
@@ -48,7 +48,7 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			// The whole address is lowercased, including its path.
 			url = url.ToLowerInvariant();
 			url = UriHelper.CreateUrlByServerAddress(url);
-			url = url.TrimEnd("/".ToCharArray());
+			url = url.TrimEnd('/');
 			if (IndexOfPostfix(url) < 0)
 			{
 				url += Constants.Service.WebService.Config.WebServicePostfix;

@@ -32,13 +32,13 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 
 		#region IWebService Members
 
-		public async Task<T> GetResponce<T>(string methodName, object body = null)
+		public async Task<T> GetResponse<T>(string methodName, object body = null)
 		{
 			var address = GetMethodAddress(methodName);
 			// A null body sends an empty POST with length 0.
 			var bodyString = body == null ? null : _jsonService.Serialize(body);
-			var responceString = await _restService.Execute(address, bodyString);
-			var result = _jsonService.Deserialize<AjaxDataResponse<T>>(responceString);
+			var responseString = await _restService.Execute(address, bodyString);
+			var result = _jsonService.Deserialize<AjaxDataResponse<T>>(responseString);
 			// A null result or any status other than Success gives default(T): null, or 0 for the
 			// counts.
 			if ((result != null) && (result.Status == AjaxStatus.Success))
@@ -80,10 +80,10 @@ namespace Qualelio.Client.BimLib.User.Services.Impl
 			try
 			{
 				_threadDataCacheService.Set(key, CfgConstants.LocalConfig.ConfigDirectoryName);
-				var css = _configuratorService.Get(Constants.Service.WebService.Config.DataKey);
-				css.GetChild(Constants.Service.WebService.Config.Url, true).Value = address;
+				var webServiceConfig = _configuratorService.Get(Constants.Service.WebService.Config.DataKey);
+				webServiceConfig.GetChild(Constants.Service.WebService.Config.Url, true).Value = address;
 				// The change is written to the local config, not only held in memory.
-				_configuratorService.Set(Constants.Service.WebService.Config.DataKey, css, ConfigDestination.Local);
+				_configuratorService.Set(Constants.Service.WebService.Config.DataKey, webServiceConfig, ConfigDestination.Local);
 			}
 			finally
 			{

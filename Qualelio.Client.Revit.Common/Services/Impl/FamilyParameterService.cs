@@ -161,7 +161,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             var ftTypeProperties = CreateFamilyTypeParametersDictionary(document);
 
             Encoding enc = GetEncoding(txtFilePath);
-            string[] lines = System.IO.File.ReadAllLines(@txtFilePath, enc);
+            string[] lines = File.ReadAllLines(txtFilePath, enc);
             
             IList<string> paramNames = null;
             var n = 0;

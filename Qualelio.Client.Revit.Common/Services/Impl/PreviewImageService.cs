@@ -18,18 +18,18 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             // propagate instead of returning false. The storage is closed once read, which
             // releases the source file.
             var storage = OpenStructuredStorageFile(srcFilePath);
-            byte[] prevValue;
+            byte[] previewData;
             try
             {
-                prevValue = ReadStructuredStorageFile(storage);
+                previewData = ReadStructuredStorageFile(storage);
             }
             finally
             {
                 InvokeStorageRootMethod(storage, "Close");
             }
-            if (prevValue == null || prevValue.Length == 0) return false;
+            if (previewData == null || previewData.Length == 0) return false;
 
-            var startingPos = GetPngStartingOffset(prevValue);
+            var startingPos = GetPngStartingOffset(previewData);
             // An offset of 0 means no PNG signature was found.
             if (startingPos == 0) return false;
 
@@ -37,8 +37,8 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             {
                 // Copies from the signature to the end of the stream. For example, 1000 bytes with
                 // the signature at 40 gives 960 bytes.
-                var pngOnly = new byte[prevValue.GetUpperBound(0) - startingPos + 1];
-                using (var ms = new MemoryStream(prevValue))
+                var pngOnly = new byte[previewData.GetUpperBound(0) - startingPos + 1];
+                using (var ms = new MemoryStream(previewData))
                 {
                     ms.Position = startingPos;
                     ms.Read(pngOnly, 0, pngOnly.Length);
@@ -93,7 +93,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
 
         private object InvokeStorageRootMethod(StorageInfo storageRoot, string methodName, params object[] methodArgs)
         {
-            System.Reflection.BindingFlags flags = BindingFlags.Instance |
+            BindingFlags flags = BindingFlags.Instance |
                                BindingFlags.Static |
                                BindingFlags.Public |
                                BindingFlags.NonPublic |
@@ -145,7 +145,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         /// </summary>
         private int GetPngStartingOffset(byte[] previewData)
         {
-            var isStaringByte = false;
+            var isStartingByte = false;
             var prevPos = 0;
             var prevValue = 0;
             using (var memStream = new MemoryStream(previewData))
@@ -155,7 +155,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
                     var val = memStream.ReadByte();
                     if (val == 137)
                     {
-                        isStaringByte = true;
+                        isStartingByte = true;
                         prevPos = i;
                         prevValue = val;
                     }
@@ -164,69 +164,69 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
                         switch (val)
                         {
                             case 80:
-                                if (isStaringByte && prevValue == 137)
+                                if (isStartingByte && prevValue == 137)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             case 78:
-                                if (isStaringByte && prevValue == 80)
+                                if (isStartingByte && prevValue == 80)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             case 71:
-                                if (isStaringByte && prevValue == 78)
+                                if (isStartingByte && prevValue == 78)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             case 13:
-                                if (isStaringByte && prevValue == 71)
+                                if (isStartingByte && prevValue == 71)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             case 10:
                                 // Byte 10 appears twice in the sequence: after 26 it completes the
                                 // match, and after 13 it advances it.
-                                if (isStaringByte && prevValue == 26)
+                                if (isStartingByte && prevValue == 26)
                                 {
                                     return prevPos;
                                 }
-                                else if (isStaringByte && prevValue == 13)
+                                else if (isStartingByte && prevValue == 13)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             case 26:
-                                if (isStaringByte && prevValue == 10)
+                                if (isStartingByte && prevValue == 10)
                                 {
                                     prevValue = val;
                                 }
                                 else
                                 {
-                                    isStaringByte = false;
+                                    isStartingByte = false;
                                 }
                                 break;
                             default:

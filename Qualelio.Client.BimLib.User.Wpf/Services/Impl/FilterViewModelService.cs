@@ -6,12 +6,12 @@ using Qualelio.Client.BimLib.User.Wpf.ViewModels;
 
 namespace Qualelio.Client.BimLib.User.Wpf.Services.Impl
 {
-    public class FilterViewModelServiceService : IFilterViewModelService
+    public class FilterViewModelService : IFilterViewModelService
     {
         private readonly ClassifierFilterViewModel.Factory _classifierFilterViewModelFactory;
         private readonly MultipleSelectFilterViewModel.Factory _multipleSelectFilterViewModelFactory;
 
-        public FilterViewModelServiceService(ClassifierFilterViewModel.Factory classifierFilterViewModelFactory,
+        public FilterViewModelService(ClassifierFilterViewModel.Factory classifierFilterViewModelFactory,
                                              MultipleSelectFilterViewModel.Factory multipleSelectFilterViewModelFactory)
         {
             _classifierFilterViewModelFactory = classifierFilterViewModelFactory;
