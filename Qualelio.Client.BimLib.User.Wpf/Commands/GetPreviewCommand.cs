@@ -69,7 +69,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
         #endregion
 
-        #region Properties
+        #region Fields
 
         private readonly IElementService _elementService;
         private readonly ILocalStorageService _localStorageService;

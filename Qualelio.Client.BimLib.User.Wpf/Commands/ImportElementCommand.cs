@@ -56,7 +56,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
         #endregion
 
-        #region Properties
+        #region Fields
 
         private readonly IAuthCheckService _authCheckService;
 

@@ -52,7 +52,7 @@ namespace Qualelio.Client.BimLib.User.Wpf.Commands
 
         #endregion
 
-        #region Properties
+        #region Fields
 
         private readonly IWebService _webService;
         private readonly ISecurityService _securityService;

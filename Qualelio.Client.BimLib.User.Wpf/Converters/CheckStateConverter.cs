@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Automation;
 using System.Windows.Data;
 
-namespace  Qualelio.Client.BimLib.User.Wpf.Converters
+namespace Qualelio.Client.BimLib.User.Wpf.Converters
 {
     /// <summary>
     /// Maps a nullable bool to a UI Automation ToggleState and back; null and Indeterminate

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 
-namespace  Qualelio.Client.BimLib.User.Wpf.Converters
+namespace Qualelio.Client.BimLib.User.Wpf.Converters
 {
     public class IntegerToBoolConverter : IValueConverter
     {

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 
-namespace  Qualelio.Client.BimLib.User.Wpf.Converters
+namespace Qualelio.Client.BimLib.User.Wpf.Converters
 {
     public class MultiParameterConverter : IMultiValueConverter //input values and output object array
     {

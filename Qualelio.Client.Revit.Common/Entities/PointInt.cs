@@ -9,7 +9,7 @@ namespace Qualelio.Client.Revit.Common.Entities
         /// <summary>
         /// One input unit becomes 304800 integer units, so 0.5 gives 152400.
         /// </summary>
-        private const double FeetToMm = 304.79999999999993 * 1000;
+        private const double FeetToMm = 12 * 25.4 * 1000;
         public int X { get; set; }
         public int Y { get; set; }
         public int Z { get; set; }

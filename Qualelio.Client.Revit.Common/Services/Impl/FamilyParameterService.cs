@@ -60,7 +60,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
                 AddCatalogParameters(document, txtFilePath, family);
                 return family;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }
@@ -499,7 +499,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
                 // not parse, such as a value with units, is returned as the formatted string instead.
                 return Convert.ToDouble(fType.AsValueString(fParam).Replace(',', '.'), CultureInfo.InvariantCulture);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return fType.AsValueString(fParam);
             }
@@ -537,7 +537,7 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
             {
                 return Convert.ToDouble(fParam.AsValueString().Replace(',', '.'), CultureInfo.InvariantCulture);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return fParam.AsValueString();
             }
