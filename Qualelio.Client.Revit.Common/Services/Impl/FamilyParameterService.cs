@@ -242,10 +242,9 @@ namespace Qualelio.Client.Revit.Common.Services.Impl
         {
             var isValueEnvelope = false;
             var cnt = 0;
-            var line = item;
-            for (var j = 0; j < line.Length; j++)
+            for (var j = 0; j < item.Length; j++)
             {
-                if (line[j] != ValueEnvelopeChar) break;
+                if (item[j] != ValueEnvelopeChar) break;
                 else cnt++;
             }
             if (cnt%2 == 1)
